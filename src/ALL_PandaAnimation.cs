@@ -3,6 +3,7 @@ using UnityEngine;
 public class ALL_PandaAnimation : MonoBehaviour
 {	
 	public AudioClip Scream;
+	private bool Screamed;
 	
 	// Use this for initialization
 	void Start ()
@@ -12,10 +13,11 @@ public class ALL_PandaAnimation : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{		
-		// Plays the clip again on every frame that PandaState stays 1.
-		if (Equals(ALL_State.PandaState, 1))
+		// Plays the clip once, even if the launch tilt drops back and PandaState stays 1.
+		if (Equals(ALL_State.PandaState, 1) && !Screamed)
 		{
 			audio.PlayOneShot(Scream);
+			Screamed = true;
 		}
 		if (Equals(ALL_State.PandaState, 2))
 		{

@@ -45,6 +45,8 @@ public class JobTests
 			"0.04 ALL_PandaAnimation plays Panda_Jump2\n0.04 ALL_PandaAnimation queues Panda_Fly\n",
 			Run(scene, "tilt 0 0 0.5;wait 0;tilt 0 0 0.81;wait 0.02;wait 0.02"));
 		Assert.Equal((object)2, ALL_State.PandaState);
+		Assert.Equal("0.02 ALL_Change_Parent under Land\n0.02 ALL_PandaAnimation sounds Scream\n",
+			Run(scene, "wait 0;tilt 0 0 0.5;wait 0.02;tilt 0 0 0;wait 0.1"));
 	}
 
 	[Theory]
